@@ -32,8 +32,8 @@ public class MultiAds : MonoBehaviour
 
         CacheAds();
 
-        // The listeners read googleAnalytics when they fire. It is assigned in ShowAds and
-        // ShowVideoAds, not here.
+        // The listeners read googleAnalytics when they fire, which can be before the first ShowAds.
+        googleAnalytics = GameObject.Find("GAv3").GetComponent<GoogleAnalyticsV3>();
         HZInterstitialAd.AdDisplayListener adListener = delegate(string adState, string adTag)
         {
             if (adState.Equals("show")) {

@@ -84,9 +84,14 @@ public class Tests {
 		new GameObject ("LevelHandler").AddComponent<LevelHandler> ().gameObject.SendMessage ("Start");
 		StringWriter output = CaptureConsole ();
 		MultiAds.IntitializeAds ();
+		// The SDK reports an event before the first ShowAds.
+		HZInterstitialAd.show ("default");
+		HZInterstitialAd.fetch ("default");
 		MultiAds.ShowAds ("default", 3);
 		Assert.Equal (new[] {
 			"Heyzap started for " + MultiAds.HeyzapPublisherId,
+			"Heyzap interstitial shown",
+			"Analytics: MyScene / Network-Ads / Hezap_Interstitial_show_default / 1",
 			"Analytics: MyScene / Shown / Hezap_Inc_Video / 1",
 			"Heyzap incentivized video shown",
 			"Analytics: MyScene / Network-Ads / Hezap_incentivized_result_complete_default / 1",
