@@ -102,7 +102,7 @@ public class MultiAds : MonoBehaviour
         };
         HZVideoAd.setDisplayListener (videoAdListener);
 
-        HZIncentivizedAd.AdDisplayListener incenvivisedAdListener = delegate(string adState, string adTag)
+        HZIncentivizedAd.AdDisplayListener incentivizedAdListener = delegate(string adState, string adTag)
         {
             if (adState.Equals("incentivized_result_complete")) {
                 googleAnalytics.LogEvent("MyScene", "Network-Ads", "Hezap_incentivized_result_complete_" + adTag, 1);
@@ -110,7 +110,7 @@ public class MultiAds : MonoBehaviour
                 googleAnalytics.LogEvent("MyScene", "Network-Ads", "Hezap_incentivized_result_incomplete_" + adTag, 1);
             }
         };
-        HZIncentivizedAd.setDisplayListener (incenvivisedAdListener);
+        HZIncentivizedAd.setDisplayListener (incentivizedAdListener);
     }
 
     public static void CacheAds() {
@@ -189,8 +189,7 @@ public class MultiAds : MonoBehaviour
             
                 googleAnalytics.LogEvent("MyScene", "Shown", "AdMob_Interstital", 1);
                 // The scene needs an object named "LevelHandler" that handles "calling_admob".
-                GameObject LevelHandler = GameObject.Find("LevelHandler");
-                LevelHandler.SendMessage("calling_admob");
+                GameObject.Find("LevelHandler").SendMessage("calling_admob");
 
 
             InterstitialAdsShownCount = InterstitialAdsShownCount + 1;
