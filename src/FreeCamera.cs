@@ -10,15 +10,15 @@ public class FreeCamera : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		float d = 1;
+		float speedFactor = 1;
 		
 		if (Input.GetKey(KeyCode.LeftShift))
 		{
-			d = 2;
+			speedFactor = 2;
 		}
 		
 		// With Speed 10 this gives 10 units/s, 20 with Shift, and about 14.1 when both axes are
 		// held.
-		transform.position += (transform.forward*Input.GetAxis("Vertical")+transform.right*Input.GetAxis("Horizontal"))*Speed*d*Time.deltaTime;
+		transform.position += (transform.forward*Input.GetAxis("Vertical")+transform.right*Input.GetAxis("Horizontal"))*Speed*speedFactor*Time.deltaTime;
 	}
 }
